@@ -1,0 +1,9 @@
+namespace game.controls
+{
+	/// <summary>
+	/// Named by m_object only.
+	/// </summary>
+	public class MagicBubbleFactory
+	{
+	}
+}

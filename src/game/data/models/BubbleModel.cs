@@ -1,0 +1,7 @@
+namespace game.data.models
+{
+	public class BubbleModel
+	{
+		public string type;
+	}
+}

@@ -1,0 +1,9 @@
+namespace game.view
+{
+	/// <summary>
+	/// Named by IBounceArea only.
+	/// </summary>
+	public class PotContainer
+	{
+	}
+}
