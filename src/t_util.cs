@@ -57,11 +57,11 @@ public class t_util
 	}
 
 	/// <summary>
-	/// Sprites stack by z, so the draw order is the z value.
+	/// Sprites stack by z, the nearer in front, so a higher index is drawn nearer.
 	/// </summary>
 	public static void setSprIdx(GameObject __obj, int __idx)
 	{
 		Vector3 pos = __obj.transform.position;
-		__obj.transform.position = new Vector3(pos.x, pos.y, __idx);
+		__obj.transform.position = new Vector3(pos.x, pos.y, -__idx);
 	}
 }

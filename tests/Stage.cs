@@ -31,6 +31,17 @@ static class Stage
 		}
 	}
 
+	/// <summary>
+	/// The stage as the engine starts it, once its first tweens and clips have ended.
+	/// </summary>
+	public static GameStage start()
+	{
+		clear();
+		GameStage stage = new GameObject("stage").AddComponent<GameStage>();
+		run(1f);
+		return stage;
+	}
+
 	public static void run(float __seconds, params KeyCode[] __keys)
 	{
 		PlayerLoop.runFrame(FRAME, __keys);
