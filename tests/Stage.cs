@@ -32,12 +32,22 @@ static class Stage
 	}
 
 	/// <summary>
-	/// The stage as the engine starts it, once its first tweens and clips have ended.
+	/// The stage after its first frame, the one that the engine starts it in.
 	/// </summary>
-	public static GameStage start()
+	public static GameStage begin()
 	{
 		clear();
 		GameStage stage = new GameObject("stage").AddComponent<GameStage>();
+		PlayerLoop.runFrame(FRAME);
+		return stage;
+	}
+
+	/// <summary>
+	/// The stage once its first tweens and clips have ended.
+	/// </summary>
+	public static GameStage start()
+	{
+		GameStage stage = begin();
 		run(1f);
 		return stage;
 	}

@@ -149,7 +149,7 @@ namespace game.view.objects
 		public int getCannonAngle()
 		{
 
-			return (int)this._skin.transform.rotation.z;
+			return (int)BubbleCannon.ANGLE;
 		}
 		
 		/// <summary>
@@ -321,6 +321,13 @@ namespace game.view.objects
 		private void getNewType(BaseBubble bubble)
 		{
 			t_util.D_LOG("getNewType");
+			List<string> others = new List<string>(BubbleContainer.BUBBLE_COLORS);
+			others.Remove(bubble.type);
+			string _type = others[new System.Random().Next(0, others.Count)];
+			bubble.setModel(BubbleSkinFactory.getInstance().getModel(_type));
+			bubble.changeType(_type);
+			this._bubbleColor = _type;
+			this._sameColor = 1;
 		}
 		
 		public BaseBear getBear()
