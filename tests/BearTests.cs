@@ -27,7 +27,15 @@ public class BearTests
 	{
 		BaseBear bear = Stage.start()._cannon.getBear();
 		GameStage._state = 0;
+		bear.hideBubble();
 		bear.setBubbleType("2");
+		bear.showBubble();
+		bear.setBubbleType("2");
+		Assert.Empty(Stage.at("bubble_2", 564.6f, 576.3f));
+
+		bear.setBubbleType("3");
+		bear.showBubble();
+		Assert.Single(Stage.at("bubble_3", 564.6f, 576.3f));
 		Assert.Empty(Stage.at("bubble_2", 564.6f, 576.3f));
 	}
 
@@ -37,6 +45,7 @@ public class BearTests
 		BaseBear bear = Stage.start()._cannon.getBear();
 		bear.setCover("dung");
 		bear.setBubbleType2("3");
+		bear.setCover("dung");
 		GameObject cover = Stage.at("sm_dung_skin", 564.6f, 576.3f)[0];
 		Assert.Single(Object.FindObjectsOfType<SmoothMoves.BoneAnimation>());
 		Assert.Equal(-2f, cover.transform.position.z);

@@ -51,6 +51,18 @@ public class CannonTests
 
 		GameStage.IS_REFILL = true;
 		Assert.Subset(new HashSet<string>(BubbleContainer.BUBBLE_COLORS), new HashSet<string>(draw(stage._cannon, 20)));
+
+		// Refill mode deals out the ten seeded types before it seeds ten more: with ten colours,
+		// each colour once in every ten shots.
+		List<string> ten = new List<string>(new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+		BubbleContainer.BUBBLE_COLORS = new List<string>(ten);
+		stage._cannon.getNormalBubble(1);
+		for(int i = 0; i < 2; i++)
+		{
+			List<string> dealt = draw(stage._cannon, 10);
+			dealt.Sort();
+			Assert.Equal(ten, dealt);
+		}
 	}
 
 	[Fact]

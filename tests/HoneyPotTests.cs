@@ -30,5 +30,8 @@ public class HoneyPotTests
 		pot.setHPosition2(10f);
 		Assert.Single(Stage.at("jar_02_bg", 110f, 200f));
 		Assert.Single(Stage.at("stage_ani", 96f, 160f));
+
+		pot.playEffect(500);
+		Assert.Single(Stage.at("score_b_500", 183f, 165f));
 	}
 }

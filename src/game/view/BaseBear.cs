@@ -57,16 +57,17 @@ namespace game.view
 		}
 
 		/// <summary>
-		/// Rebuilds the preview for the new type. While bCover is set, a fresh cover is laid over
-		/// it each time.
+		/// Rebuilds the preview for the new type. While bCover is set, a fresh cover takes the old
+		/// one's place each time.
 		/// </summary>
 		public void setBubbleType(string __type)
 	    {
 			this.type = __type;
 			if(this.bshowb)
 			{
-				// Only a visible preview is replaced; an inactive one is kept as it is.
-				if(this._bubble_mc !=null && _bubble_mc.activeSelf )
+				// The preview is replaced by one of the new type; a hidden one stays hidden.
+				bool hidden = this._bubble_mc != null && !this._bubble_mc.activeSelf;
+				if(this._bubble_mc !=null)
 				{
 					t_util.RemoveSprite(this._bubble_mc);
 					this._bubble_mc = null;
@@ -75,9 +76,11 @@ namespace game.view
 				{
 					this._bubble_mc = BubbleSkinFactory.getInstance().getSkin(this.type,564.6f,576.3f,2f);
 					this._bubble_mc.transform.localScale = new Vector3(this._bubble_mc.transform.localScale.x * bearScale, this._bubble_mc.transform.localScale.y*bearScale, this._bubble_mc.transform.localScale.z);
+					this._bubble_mc.SetActive(!hidden);
 				}
 				if(this.bCover)
 				{
+					t_util.RemoveSprite(this.bub_cover);
 					this.bub_cover = t_util.LoadSmPrefab("sm_dung_skin");
 					// The cover takes the bubble's x and y at z -2 and is parented to it, so it
 					// follows the bubble's tweens.
@@ -100,9 +103,9 @@ namespace game.view
 			}
 			else
 			{
-				// Outside MAIN the first preview is hidden once; bshowBubinit keeps this from
-				// repeating.
-				if(!this.bshowBubinit)
+				// Outside MAIN the first preview that exists is hidden once; bshowBubinit keeps this
+				// from repeating.
+				if(!this.bshowBubinit && this._bubble_mc != null)
 				{
 					this.bshowBubinit = true;
 					this._bubble_mc.SetActive(false);
@@ -120,7 +123,8 @@ namespace game.view
 			
 			if(this.bshowb)
 			{
-				if(this._bubble_mc !=null && _bubble_mc.activeSelf )
+				bool hidden = this._bubble_mc != null && !this._bubble_mc.activeSelf;
+				if(this._bubble_mc !=null)
 				{
 					t_util.RemoveSprite(this._bubble_mc);
 					this._bubble_mc = null;
@@ -129,9 +133,11 @@ namespace game.view
 				{
 					this._bubble_mc = BubbleSkinFactory.getInstance().getSkin(this.type,564.6f,576.3f,2f);
 					this._bubble_mc.transform.localScale = new Vector3(this._bubble_mc.transform.localScale.x * bearScale, this._bubble_mc.transform.localScale.y*bearScale, this._bubble_mc.transform.localScale.z);
+					this._bubble_mc.SetActive(!hidden);
 				}
 				if(this.bCover)
 				{
+					t_util.RemoveSprite(this.bub_cover);
 					this.bub_cover = t_util.LoadSmPrefab("sm_dung_skin");
 					this.bub_cover.transform.position = new Vector3(this._bubble_mc.transform.position.x,this._bubble_mc.transform.position.y,-2);
 					this.bub_cover.transform.parent = this._bubble_mc.transform;
@@ -164,6 +170,7 @@ namespace game.view
 				this.bCover = true;
 				if(this._bubble_mc !=null) 
 				{
+					t_util.RemoveSprite(this.bub_cover);
 					this.bub_cover = t_util.LoadSmPrefab("sm_dung_skin");
 					this.bub_cover.transform.position = new Vector3(this._bubble_mc.transform.position.x,this._bubble_mc.transform.position.y,-2);
 					this.bub_cover.transform.parent = this._bubble_mc.transform;
@@ -199,14 +206,15 @@ namespace game.view
 			return true;
 		}
 		/// <summary>
-		/// The reference is dropped after hiding, and bshowb false blocks building a new preview
-		/// until showBubble runs.
+		/// The preview is hidden and removed, and bshowb false blocks building a new preview until
+		/// showBubble runs.
 		/// </summary>
 		public void hideBubble()
 		{
 			if(this._bubble_mc != null) 
 			{
 				this._bubble_mc.SetActive(false);
+				t_util.RemoveSprite(this._bubble_mc);
 			}
 			this._bubble_mc = null;
 			this.bshowb = false;

@@ -91,10 +91,11 @@ namespace game.view.objects
 			t_util.setSprPosition(this.eff_mc, this.x+this.eff_v.x, this.y+this.eff_v.y, 10);
         }
 		/// <summary>
-		/// Jar and effect shift by the same x, so they stay aligned.
+		/// Jar and effect shift by the same x, so they stay aligned; the score label follows x.
 		/// </summary>
 		public void setHPosition2(float _x)
 		{
+			this.x += _x;
 			t_util.setSprPositionApd(this._skin, _x, 0,1);
 			t_util.setSprPositionApd(this.eff_mc, _x, 0, 10);
 		}

@@ -50,6 +50,9 @@ namespace game.view.objects
 
 		private List<string> _refillQueue = new List<string>();
 
+		// One generator for every draw: generators made in quick succession can share a seed.
+		private static System.Random _rand = new System.Random();
+
 		GameObject shoot_mc;
 		tk2dAnimatedSprite anim;
 		public static int EXTRA_BUBBLE ;
@@ -195,7 +198,7 @@ namespace game.view.objects
 			{
 				BubbleContainer.BUBBLE_COLORS = BubbleContainer.UNLCOK_BUBBLES;
 			}
-			System.Random rand = new System.Random();
+			System.Random rand = _rand;
 			int idx = rand.Next(0, BubbleContainer.BUBBLE_COLORS.Count);
 			
 			if(idx == -1)
@@ -209,7 +212,7 @@ namespace game.view.objects
 			
 			// In refill mode, 10 types are seeded: each listed colour once, then random picks up
 			// to 10. With 3 colours that is the 3 plus 7 random. Each draw reshuffles and takes
-			// the front entry.
+			// the front entry; once all 10 are taken, 10 more are seeded.
 			if(GameStage.IS_REFILL)
 			{
 				if(!this._refilled)
@@ -230,6 +233,7 @@ namespace game.view.objects
 				_refillQueue = shuffle(_refillQueue);
 				_type = _refillQueue[0];
 				_refillQueue.RemoveAt(0);
+				this._refilled = _refillQueue.Count > 0;
 
 			}
 			
@@ -271,7 +275,7 @@ namespace game.view.objects
 		private List<string> shuffle(List<string> __types)
 		{
 			List<string> nArr = new List<string>();
-			System.Random rand = new System.Random();
+			System.Random rand = _rand;
 			while(__types.Count > 0)
 			{
 				int idx = rand.Next(0, __types.Count);
@@ -323,7 +327,7 @@ namespace game.view.objects
 			t_util.D_LOG("getNewType");
 			List<string> others = new List<string>(BubbleContainer.BUBBLE_COLORS);
 			others.Remove(bubble.type);
-			string _type = others[new System.Random().Next(0, others.Count)];
+			string _type = others[_rand.Next(0, others.Count)];
 			bubble.setModel(BubbleSkinFactory.getInstance().getModel(_type));
 			bubble.changeType(_type);
 			this._bubbleColor = _type;
