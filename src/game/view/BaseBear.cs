@@ -3,8 +3,6 @@ using SmoothMoves;
 using game.data.models;
 using game.controls;
 using game.define;
-using DataModels = game.data.models;
-using Tools = game.data.models;
 
 namespace game.view
 {

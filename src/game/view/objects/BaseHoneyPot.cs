@@ -3,7 +3,6 @@ namespace game.view.objects
 	using UnityEngine;
 	using Holoville.HOTween;
 	using game.define;
-	using DataModels=game.data.models;
 
     /// <summary>
     /// Scoring jar with three parts: a jar sprite, an effect animation shown on a hit, and a

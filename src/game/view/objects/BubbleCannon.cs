@@ -3,14 +3,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using game.controls;
 using game.define;
-using DataModels=game.data.models;
-using DataHelper=game.data.helper;
 using game.data.models;
 
 namespace game.view.objects 
 {
-	using game.controls;
-	using DataModels=game.data.models;
     
 	/// <summary>
 	/// Holds the queue of the current shot and the next one, draws shots from the available

@@ -2,8 +2,6 @@ namespace game.view.objects
 {
 	using UnityEngine;
 	using game.data.models;
-	using DataModels=game.data.models;
-	using Tools=game.data.models.Tools;
 	using game.controls;
 	using game.view;
     
