@@ -197,7 +197,7 @@ namespace game.view.objects
 		/// </summary>
 		public void endScore(TweenEvent data)
 		{
-			GameObject t_mc = (GameObject)((object[])data.parms)[0];
+			GameObject t_mc = (GameObject)data.parms[0];
 			t_util.RemoveSprite(t_mc);
 			this._isScore = false;
 			this._score = 0;

@@ -194,8 +194,7 @@ namespace game.view.objects
 			{
 				BubbleContainer.BUBBLE_COLORS = BubbleContainer.UNLCOK_BUBBLES;
 			}
-			System.Random rand = _rand;
-			int idx = rand.Next(0, BubbleContainer.BUBBLE_COLORS.Count);
+			int idx = _rand.Next(0, BubbleContainer.BUBBLE_COLORS.Count);
 			
 			if(idx == -1)
 			{
@@ -220,7 +219,7 @@ namespace game.view.objects
 							_refillQueue.Add(BubbleContainer.BUBBLE_COLORS[i]);
 						}else
 						{
-							idx = rand.Next(0, BubbleContainer.BUBBLE_COLORS.Count);
+							idx = _rand.Next(0, BubbleContainer.BUBBLE_COLORS.Count);
 							_type = BubbleContainer.BUBBLE_COLORS[idx];
 							this._refillQueue.Add(_type);
 						}
@@ -271,10 +270,9 @@ namespace game.view.objects
 		private List<string> shuffle(List<string> __types)
 		{
 			List<string> nArr = new List<string>();
-			System.Random rand = _rand;
 			while(__types.Count > 0)
 			{
-				int idx = rand.Next(0, __types.Count);
+				int idx = _rand.Next(0, __types.Count);
 				if(__types[idx] != null)
 				{
 					nArr.Add(__types[idx]);
@@ -342,10 +340,9 @@ namespace game.view.objects
 		{
 			if(__count <0)
 			{
-				int d =0;
 				if(GameStage.bnbcnt_text != null)
 				{
-					GameStage.bnbcnt_text.GetComponentInChildren<UILabel>().text = d.ToString();
+					GameStage.bnbcnt_text.GetComponentInChildren<UILabel>().text = "0";
 				}
 			}
 			else
