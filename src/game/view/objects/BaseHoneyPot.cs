@@ -102,7 +102,7 @@ namespace game.view.objects
 		{
 		}
 		
-		void onComlete(Event e)
+		void onComplete(Event e)
 		{
 			stopEffect();
 		}
