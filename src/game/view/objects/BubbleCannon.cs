@@ -297,12 +297,11 @@ namespace game.view.objects
 			int i = 0;
 			int bubbleAmount = BubbleCannon.REMAIN_BUBBLES;
 			
-			System.Random rand = new System.Random();
 			for(i=0;i< bubbleAmount;i++)
 			{
 				
 				t_util.D_LOG("rand");
-				int idx = rand.Next(0, BubbleContainer.UNLCOK_BUBBLES.Count);
+				int idx = _rand.Next(0, BubbleContainer.UNLCOK_BUBBLES.Count);
 				string _type = BubbleContainer.UNLCOK_BUBBLES[idx];
 
 				BaseBubble _bubble = new BaseBubble(this._observer);
